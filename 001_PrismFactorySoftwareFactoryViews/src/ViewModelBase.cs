@@ -9,7 +9,7 @@ namespace PrismFactory.SoftwareFactory.Views
     /// </summary>
     public abstract class ViewModelBase : INotifyPropertyChanged, IDataErrorInfo
     {
-        protected static string[] ValidatedProperties = new string[] { };
+        protected string[] ValidatedProperties = new string[] { };
         public event PropertyChangedEventHandler PropertyChanged;
         protected abstract void DoPropertyValidation(string propertyName, ref string error);
 

@@ -12,9 +12,7 @@ namespace PrismFactory.SoftwareFactory.Views.CreateModule
         {
            
             this.dictionaryService = dictionaryService;
-			// ValidatedProperties is static on ViewModelBase, so each new instance replaces the
-			// list for every view model sharing it.
-			ViewModelBase.ValidatedProperties = new string[] {
+			this.ValidatedProperties = new string[] {
 					ModuleNamespaceKey };
         }
 		
